@@ -97,6 +97,22 @@ namespace Welririx.Tests
 		}
 
 		[Fact]
+		public void UpdateWritesOnlyTheColumnsThatChanged()
+		{
+			AgencyVariables added = NewVariable("Fiscal Year", VariableType.Int);
+			added.Add();
+			AgencyVariables first = Load(added.VariableKey);
+			AgencyVariables second = Load(added.VariableKey);
+			first.Name = "Budget Year";
+			second.ValueAsInt = 2027;
+
+			first.Update();
+			second.Update();
+
+			Assert.Equal("Budget Year|2027", Scalar("SELECT NAME || '|' || VALUEASINT FROM AGENCYVARIABLES"));
+		}
+
+		[Fact]
 		public void DeleteRemovesTheRow()
 		{
 			AgencyVariables variable = NewVariable("Fiscal Year");
