@@ -230,9 +230,7 @@ namespace Welririx.Core.Business
 					SetField(field, p_Reader.IsDBNull(i) ? NullValue(field.FieldType) : Convert.ChangeType(p_Reader.GetValue(i), field.FieldType, CultureInfo.InvariantCulture));
 				}
 			}
-			UnderlyingDataStore.ClearDirty();
-			IsLoaded = true;
-			IsValid = true;
+			MarkLoaded();
 		}
 
 		private static object NullValue(Type p_Type)
@@ -289,7 +287,7 @@ namespace Welririx.Core.Business
 				{
 					SetField(DataField(newKey.Key), newKey.Value);
 				}
-				Written();
+				MarkLoaded();
 			}
 
 			return rslt;
@@ -324,7 +322,7 @@ namespace Welririx.Core.Business
 
 			if (rslt.IsSuccess)
 			{
-				Written();
+				MarkLoaded();
 			}
 
 			return rslt;
@@ -361,7 +359,8 @@ namespace Welririx.Core.Business
 			return rslt;
 		}
 
-		private void Written()
+		// The component holds its row as loaded or written: nothing is changed since.
+		private void MarkLoaded()
 		{
 			UnderlyingDataStore.ClearDirty();
 			IsLoaded = true;
