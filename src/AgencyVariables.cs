@@ -564,9 +564,8 @@ namespace Welririx.Core.AgencyVariables
                     rslt += DeleteInternal();
                     if (rslt.IsSuccess)
                     {
-                        // Unlike Add and Update, the agency variable cache is not cleared after a
-                        // delete.
                         rslt += CommitTransaction(moduleName);
+                        ServerApplication.ClearAgencyVariableCache();
                     }
                     else
                     {

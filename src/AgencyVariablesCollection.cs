@@ -34,8 +34,7 @@ namespace Welririx.Core.AgencyVariables
 		{
 			Result rslt = Result.Success;
 
-			// The load result is ignored; if it fails, the loop below finds nothing and an empty
-			// collection is returned.
+			// If the load fails, null is returned, as when the collection cannot be made.
 			rslt += Load();
 
 			IAgencyVariablesCollection collAgencyVariables = ServerApplication.NewComponent("Welririx.Core.AgencyVariables.AgencyVariablesCollection", UserInfo) as IAgencyVariablesCollection;
@@ -54,7 +53,7 @@ namespace Welririx.Core.AgencyVariables
 				}
 			}
 
-			return collAgencyVariables;
+			return rslt.IsSuccess ? collAgencyVariables : null;
 		}
 
 	}

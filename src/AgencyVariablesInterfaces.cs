@@ -91,7 +91,7 @@ namespace Welririx.Core.AgencyVariables
 	{
 		/// <summary>Adds a variable to the collection.</summary>
 		Result Add(object p_Child);
-		/// <summary>Gives the stored variables that have no keyword.</summary>
+		/// <summary>Gives the stored variables that have no keyword, or null when they cannot be loaded.</summary>
 		IAgencyVariablesCollection LoadNotDefinedAsKeywords();
 	}
 }
