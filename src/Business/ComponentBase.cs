@@ -131,14 +131,7 @@ namespace Welririx.Core.Business
 		{
 			foreach (FieldInfo field in UnderlyingDataStore.GetType().GetFields())
 			{
-				if (IsEmptyValue(field.GetValue(UnderlyingDataStore)))
-				{
-					UnderlyingDataStore.SetNull(field.Name);
-				}
-				else
-				{
-					UnderlyingDataStore.SetNotNull(field.Name);
-				}
+				MarkNull(field.Name, field.GetValue(UnderlyingDataStore));
 			}
 		}
 
@@ -366,13 +359,19 @@ namespace Welririx.Core.Business
 				UnderlyingDataStore.SetDirty(p_Field.Name);
 			}
 			p_Field.SetValue(UnderlyingDataStore, p_Value);
+			MarkNull(p_Field.Name, p_Value);
+		}
+
+		// Marks the column NULL when its value stands for NULL, else not NULL.
+		private void MarkNull(string p_sName, object p_Value)
+		{
 			if (IsEmptyValue(p_Value))
 			{
-				UnderlyingDataStore.SetNull(p_Field.Name);
+				UnderlyingDataStore.SetNull(p_sName);
 			}
 			else
 			{
-				UnderlyingDataStore.SetNotNull(p_Field.Name);
+				UnderlyingDataStore.SetNotNull(p_sName);
 			}
 		}
 	}
