@@ -94,14 +94,14 @@ namespace Welririx.Core.AgencyVariables
 					strkeyword = "KW_" + strkeyword;
 				}
 
-				bool bValidateKeywords = false;
+				bool bDuplicate = false;
 				// Runs before the transaction opens, so a taken keyword name stops the create
 				// before any agency variable row is written.
-				rslt += objKeyword.IsDuplicate(objKeyword.KeywordKey, strkeyword, ref bValidateKeywords);
+				rslt += objKeyword.IsDuplicate(objKeyword.KeywordKey, strkeyword, ref bDuplicate);
 
 				if (rslt.IsSuccess)
 				{
-					if (!bValidateKeywords)
+					if (!bDuplicate)
 					{
                         rslt += BeginTransaction(moduleName);
                         if (rslt.IsSuccess)
@@ -198,16 +198,16 @@ namespace Welririx.Core.AgencyVariables
 
 								if (iKeywordKey > 0)
 								{
-									Result rlstLoadKeyword = Result.Success;
+									Result rsltLoadKeyword = Result.Success;
 									objKeyword.KeywordKey = iKeywordKey;
-									rlstLoadKeyword += objKeyword.LoadByKey();
-									rslt += rlstLoadKeyword;
+									rsltLoadKeyword += objKeyword.LoadByKey();
+									rslt += rsltLoadKeyword;
 
 									if (rslt.IsSuccess)
 									{
 										// If no keyword row is found for the key, nothing is
 										// written and the variable update still commits.
-										if (!rlstLoadKeyword.IsNoDataFound)
+										if (!rsltLoadKeyword.IsNoDataFound)
 										{
 											objKeyword.DetailsKey = VariableKey;
 											objKeyword.Name = strkeyword;

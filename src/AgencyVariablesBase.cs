@@ -364,11 +364,11 @@ namespace Welririx.Core.AgencyVariables
       set
       {
         bool bChanged = false;
-        bool bMarkDirty = false;
+        bool bTriggerPropertyUpdate = false;
         if (_agencyVariablesBaseData.VARIABLEKEY != value)
         {
           _agencyVariablesBaseData.SetDirty("VARIABLEKEY");
-          bMarkDirty = true;
+          bTriggerPropertyUpdate = true;
           IsValid = false;
           IsLoaded = false;
           bChanged = true;
@@ -387,7 +387,7 @@ namespace Welririx.Core.AgencyVariables
         {
           NotifyParent();
         }
-        if (bMarkDirty)
+        if (bTriggerPropertyUpdate)
         {
           InternalOnPropertyChanged("VARIABLEKEY", _agencyVariablesBaseData.VARIABLEKEY);
         }
