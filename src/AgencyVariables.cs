@@ -47,13 +47,12 @@ namespace Welririx.Core.AgencyVariables
                     || m_Keyword.DetailsKey != VariableKey
                     || m_Keyword.Type != KewordType.AgencyVariable)
                 {
-                    Result rslt = Result.Success;
                     DBOperativeCollection dbOperativeCol = new DBOperativeCollection();
                     dbOperativeCol.Add(new IDOperativeByCommonID("Core.DataOutput", "KeywordSetup.DetailsKey", ComparisonOperator.Equals, VariableKey));
                     dbOperativeCol.Add(new IDOperativeByCommonID("Core.DataOutput", "KeywordSetup.Type", ComparisonOperator.Equals, (int)KewordType.AgencyVariable));
                     // The load result is not returned, so a failed or empty load still hands back
                     // the component and callers see its blank fields.
-                    rslt += m_Keyword.Load(dbOperativeCol);
+                    m_Keyword.Load(dbOperativeCol);
                 }
 
                 return m_Keyword;

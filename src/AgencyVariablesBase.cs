@@ -430,7 +430,6 @@ namespace Welririx.Core.AgencyVariables
     protected override Result CheckAllRequired()
     {
       Result objResult = Result.Success;
-      Result objResultChild = Result.Success;
       objResult = base.CheckAllRequired();
       if (IsNull("NAME"))
       {
@@ -452,7 +451,6 @@ namespace Welririx.Core.AgencyVariables
     protected override Result CheckChildrenInDatabase()
     {
       Result objResult = Result.Success;
-      Result objResultChild = Result.Success;
       objResult = base.CheckChildrenInDatabase();
       return objResult;
     }
