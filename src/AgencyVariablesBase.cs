@@ -145,7 +145,7 @@ namespace Welririx.Core.AgencyVariables
         {
           LoadByKey();
         }
-        if (_agencyVariablesBaseData.TYPE != ((char)(int)value).ToString())
+        if (_agencyVariablesBaseData.TYPE != ((char)value).ToString())
         {
           _agencyVariablesBaseData.SetDirty("TYPE");
           bChanged = true;
@@ -158,7 +158,7 @@ namespace Welririx.Core.AgencyVariables
         else
         {
           _agencyVariablesBaseData.SetNotNull("TYPE");
-          _agencyVariablesBaseData.TYPE = ((char)(int)value).ToString();
+          _agencyVariablesBaseData.TYPE = ((char)value).ToString();
         }
         if (bChanged)
         {
