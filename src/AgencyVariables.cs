@@ -503,7 +503,7 @@ namespace Welririx.Core.AgencyVariables
                 {
                     // Any exception rolls back and is returned as an error Result, so callers get
                     // a failed Result instead of an exception.
-                    rslt += RollBackTransaction("AddAgencyVariable");
+                    rslt += RollBackTransaction(moduleName);
 
                     rslt += new Result(2031, ResultSeverity.Error, ex);
                 }
@@ -538,7 +538,7 @@ namespace Welririx.Core.AgencyVariables
 				}
                 catch (Exception ex)
                 {
-                    rslt += RollBackTransaction("UpdateAgencyVariable");
+                    rslt += RollBackTransaction(moduleName);
 
                     rslt += new Result(2031, ResultSeverity.Error, ex);
                 }
@@ -573,7 +573,7 @@ namespace Welririx.Core.AgencyVariables
                 }
                 catch (Exception ex)
                 {
-                    rslt += RollBackTransaction("DeleteAgencyVariable");
+                    rslt += RollBackTransaction(moduleName);
 
                     rslt += new Result(2033, ResultSeverity.Error, ex);
                 }
